@@ -106,7 +106,7 @@ public class GUIController : MonoBehaviour
         WWW www = new WWW(aa[i]);
         yield return www;
         a.texture = www.texture;
-        if (i == aa.Length - 1)
+        if (i == aa.Length)
         {
             i = 0;
         }

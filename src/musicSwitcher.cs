@@ -49,6 +49,7 @@ public class musicSwitcher : MonoBehaviour {
 	public SwipeManager SwipeManagerScript;
 	public bool isJoystickControl; 
 	public bool movedCanPlayJumpSound = false; 
+	public bool audio2done;
 
 
 
@@ -199,6 +200,11 @@ public class musicSwitcher : MonoBehaviour {
 		water.enabled = false;
 	}
 	
+	public virtual void cutEnd()
+	{
+		GetComponent<AudioSource>().Stop();
+	}
+
 	public virtual void JumpSound()
 	{
 		// The jump sound plays only under swipe control.

@@ -1,0 +1,25 @@
+/*
+ * The start: plays the engine's part. It loads the menu, runs its frames, then presses each
+ * GUIController button named on the command line ("Name:value" passes a parameter), runs a second
+ * of frames after each, and prints what happens.
+ */
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		Scenes.Register();
+		SceneManager.LoadSceneAsync(0);
+		Host.RunSeconds(1);
+		foreach (string button in args)
+		{
+			Console.WriteLine("> " + button);
+			Scenes.Press(button);
+			Host.RunSeconds(1);
+			Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + "; active: " + Scenes.ActiveObjects());
+		}
+	}
+}
