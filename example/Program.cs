@@ -1,7 +1,7 @@
 /*
  * The start: plays the engine's part. It loads the menu, runs its frames, then presses each
  * GUIController button named on the command line ("Name:value" passes a parameter), runs a second
- * of frames after each, and prints what happens.
+ * of frames after each, and prints what happens; then the game runs on for 20 seconds.
  */
 using System;
 using UnityEngine;
@@ -21,5 +21,6 @@ public static class Program
 			Host.RunSeconds(1);
 			Console.WriteLine("Scene " + SceneManager.GetActiveScene().name + "; active: " + Scenes.ActiveObjects());
 		}
+		Host.RunSeconds(20);
 	}
 }

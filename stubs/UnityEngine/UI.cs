@@ -54,18 +54,33 @@ namespace UnityEngine.UI
 
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
 		{
-			Host.Print("UI: " + name + " fades to " + alpha + " in " + duration + " s");
+			Host.Print("UI: " + name + Shown() + " fades to " + alpha + " in " + duration + " s");
+		}
+
+		internal virtual string Shown()
+		{
+			return "";
 		}
 	}
 
 	public class Text : Graphic
 	{
 		public string text = "";
+
+		internal override string Shown()
+		{
+			return " \"" + text + "\"";
+		}
 	}
 
 	public class Image : Graphic
 	{
 		public Sprite sprite;
+
+		internal override string Shown()
+		{
+			return sprite ? " " + sprite + " " + sprite.rect : "";
+		}
 	}
 
 	public class RawImage : Graphic
