@@ -33,10 +33,11 @@ public abstract class GameTest
 		Host.RunFrame();
 	}
 
-	protected static GUIController StartMenu()
+	/// <summary>Loads one of the example's scenes: 0 is the menu, 1 to 13 the levels.</summary>
+	protected static GUIController StartScene(int buildIndex = 0)
 	{
 		Scenes.Register();
-		SceneManager.LoadSceneAsync(0);
+		SceneManager.LoadSceneAsync(buildIndex);
 		Host.RunFrame();
 		return GUIController.Instance;
 	}

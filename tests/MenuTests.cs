@@ -25,7 +25,7 @@ public class MenuTests : GameTest
 	[InlineData("Open_Controls_Menu", "Exit_Controls_Menu", "Panel_Controls_Menu", "Panel_Start", "Analytics screen: Controls menu Maze")]
 	public void MenuScreensOpenAndClose(string open, string exit, string panel, string back, string printed)
 	{
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press(open);
 		Assert.True(Field(gui, panel).activeSelf);
 		Scenes.Press(exit);
@@ -37,7 +37,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void GiftsShowOnlyWhenHeiIs2AndTheCarrierIs1()
 	{
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		GUIController.Hei = "2";
 		Scenes.Press("Open_HS");
 		Assert.False(gui.HS_Obj.activeSelf);
@@ -58,7 +58,7 @@ public class MenuTests : GameTest
 	[InlineData("GoToPrivacyPolicy", "http://privacy.example/privacy-policy", "Privacy Policy Maze")]
 	public void LinksOpenTheirPage(string button, string url, string screen)
 	{
-		StartMenu();
+		StartScene();
 		GameObject.Find(button == "GoToPrivacyPolicy" ? "Cookies" : "GUIController").SendMessage(button, null);
 		Assert.True(Printed("Open URL: " + url));
 		Assert.True(Printed("Analytics screen: " + screen));
@@ -77,7 +77,7 @@ public class MenuTests : GameTest
 	[InlineData("Open_Controls_Menu", "Panel_Controls_Menu", "Panel_Start")]
 	public void BackKeyGoesBackFromTheScreenShown(string button, string shown, string back)
 	{
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press(button);
 		Host.RunFrame();
 		Host.PressKey(KeyCode.Escape);
@@ -89,7 +89,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void ExitGameQuits()
 	{
-		StartMenu();
+		StartScene();
 		Scenes.Press("Exit_Game");
 		Assert.True(Printed("Application quit"));
 	}
@@ -97,12 +97,12 @@ public class MenuTests : GameTest
 	[Fact]
 	public void MuteIsKeptAndComesBackAtTheNextStart()
 	{
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press("Mute_Sound");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(gui.Button_Mute.activeSelf && !gui.Button_UnMute.activeSelf);
 		AudioListener.volume = 1;
-		gui = StartMenu();
+		gui = StartScene();
 		Host.RunFrame();
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(gui.Button_Mute.activeSelf && !gui.Button_UnMute.activeSelf);
@@ -115,7 +115,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void ControlsChoiceIsKeptAndColoured()
 	{
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press("Controls_Joystick");
 		Scenes.Press("Controls_Swipe");
 		Scenes.Press("Chceck_Controls_Setup");
@@ -136,7 +136,7 @@ public class MenuTests : GameTest
 		string[] lines = { "l01s01", "l02s01", "l03s01", "l04s01", "l05s01", "lminecraft_s01", "lbirthday_s01", "l01s02", "l02s02", "l03s02", "l04s02", "l05s02" };
 		for (int i = 0; i < suffixes.Length; i++)
 			PlayerPrefs.SetString("0HScoreString" + suffixes[i], i + ".5 s");
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press("Open_HS");
 		for (int i = 0; i < lines.Length; i++)
 			Assert.EndsWith("... " + i + ".5 s", ((UnityEngine.UI.Text)typeof(GUIController).GetField(lines[i]).GetValue(gui)).text);
@@ -145,7 +145,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void ChosenLevelLoadsAfterTheControlsAreChosen()
 	{
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press("Level1_button");
 		Assert.True(gui.Panel_Controls.activeSelf);
 		Scenes.Press("Controls_Joystick");
@@ -165,7 +165,7 @@ public class MenuTests : GameTest
 	{
 		PlayerPrefs.SetString("Controls_Swipe", "cosw");
 		PlayerPrefs.SetFloat("0HScoreHedge", 30);
-		GUIController gui = StartMenu();
+		GUIController gui = StartScene();
 		Scenes.Press("Open_ChooseLevel1");
 		Assert.Equal(1, gui.button_level_2s01.color.r);
 		Assert.Equal(0.44f, gui.button_level_3s01.color.r);
@@ -180,7 +180,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void AcceptingCookiesIsKeptAndHidesTheBanner()
 	{
-		StartMenu();
+		StartScene();
 		GameObject banner = GameObject.Find("CookiesConsentBanner");
 		GameObject.Find("Cookies").SendMessage("UserAccepted", null);
 		Assert.True(PlayerPrefs.HasKey("CookiesAccepted"));
