@@ -217,9 +217,13 @@ namespace UnityEngine
 
 	public sealed class Animation : Behaviour
 	{
+		string playing;
+
 		public void Play(string animation)
 		{
-			Host.Print("Animation: " + name + " plays " + animation);
+			if (playing != animation)
+				Host.Print("Animation: " + name + " plays " + animation);
+			playing = animation;
 		}
 	}
 
