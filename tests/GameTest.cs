@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	protected GameTest()
 	{
@@ -13,6 +13,11 @@ public abstract class GameTest
 		GUIController.Hei = "0";
 		GUIController.YunYingShang = "2";
 		GUIController.i = 0;
+	}
+
+	public void Dispose()
+	{
+		Assert.DoesNotContain(Host.Output, line => line.StartsWith("Exception"));
 	}
 
 	protected static bool Printed(string line)
@@ -23,6 +28,21 @@ public abstract class GameTest
 	protected static GameObject New(string name, params Type[] components)
 	{
 		return new GameObject(name, components);
+	}
+
+	protected static void Touch(float x, float y, TouchPhase phase, int frames = 1)
+	{
+		for (; frames > 0; frames--)
+		{
+			Host.SetTouches(new Touch { position = new Vector2(x, y), phase = phase });
+			Host.RunFrame();
+		}
+	}
+
+	protected static void SwipeBy(float x, float y)
+	{
+		Touch(600, 300, TouchPhase.Began);
+		Touch(600 + x, 300 + y, TouchPhase.Ended);
 	}
 
 	/// <summary>Registers a one-off scene that the builder fills, and loads it.</summary>

@@ -4,15 +4,6 @@ using Xunit;
 
 public class JoystickTests : GameTest
 {
-	static void Touch(float x, float y, TouchPhase phase, int frames = 1)
-	{
-		for (; frames > 0; frames--)
-		{
-			Host.SetTouches(new Touch { position = new Vector2(x, y), phase = phase });
-			Host.RunFrame();
-		}
-	}
-
 	[Fact]
 	public void TheStickMovesTheCharacterRelativeToTheCamera()
 	{
