@@ -55,11 +55,6 @@ namespace UnityEngine
 		{
 			return x.GetHashCode() ^ y.GetHashCode();
 		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -138,16 +133,6 @@ namespace UnityEngine
 		public static Vector3 operator /(Vector3 a, float d)
 		{
 			return new Vector3(a.x / d, a.y / d, a.z / d);
-		}
-
-		public static implicit operator Vector3(Vector2 v)
-		{
-			return new Vector3(v.x, v.y, 0);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
 		}
 	}
 

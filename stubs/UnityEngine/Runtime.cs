@@ -18,11 +18,6 @@ namespace UnityEngine
 
 		public static float deltaTime { get; private set; }
 
-		public static float time
-		{
-			get { return (float)now; }
-		}
-
 		public static float timeSinceLevelLoad
 		{
 			get { return (float)(now - levelLoaded); }
