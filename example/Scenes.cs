@@ -59,6 +59,17 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>Puts the objects of the named fields under the object of the first one.</summary>
+	static void Nest(GUIController gui, string parent, params string[] children)
+	{
+		Transform parentTransform = ((GameObject)typeof(GUIController).GetField(parent).GetValue(gui)).transform;
+		foreach (string child in children)
+		{
+			object value = typeof(GUIController).GetField(child).GetValue(gui);
+			(value as GameObject ?? ((Component)value).gameObject).transform.SetParent(parentTransform);
+		}
+	}
+
 	static void ShowOnly(GUIController gui, params string[] shown)
 	{
 		foreach (FieldInfo field in typeof(GUIController).GetFields())
@@ -72,6 +83,17 @@ public static class Scenes
 		GUIController gui = New("GUIController", null, typeof(GUIController), typeof(returnButton), typeof(GPautentication), typeof(UnityAds_Start)).GetComponent<GUIController>();
 		Fill(gui, canvas);
 		ShowOnly(gui, "Panel_Start", "Button_UnMute");
+		Nest(gui, "Panel_Start", "Button_Mute", "Button_UnMute");
+		Nest(gui, "Panel_HS", "l01s01", "l02s01", "l03s01", "l04s01", "l05s01", "lminecraft_s01", "lbirthday_s01", "l01s02", "l02s02", "l03s02", "l04s02", "l05s02");
+		Nest(gui, "Panel_ChooseLevel1", "button_level_2s01", "button_level_3s01", "button_level_4s01", "button_level_5s01");
+		Nest(gui, "Panel_ChooseLevel2", "button_level_2s02", "button_level_3s02", "button_level_4s02", "button_level_5s02");
+		Nest(gui, "Panel_Controls_Menu", "ControlsJoystick", "ControlsSwipe");
+		Nest(gui, "Exit_ChooseObj", "Exit_Btn", "Exit_close");
+		Nest(gui, "Arrow_RightObj", "Arrow_Right_Btn", "Arrow_Right_close");
+		Nest(gui, "Arrow_LeftObj", "Arrow_Left_Btn", "Arrow_Left_close");
+		Nest(gui, "HS_Obj", "HS_Btn", "HS_Close");
+		Nest(gui, "Open_ControlsObj", "Open_ControlsBtn", "Open_ControlsClose");
+		Nest(gui, "LevelGift_Obj", "Level_giftBtn", "Level_close");
 		New("Services", null, typeof(bannerHandler), typeof(GoogleAnalytics), typeof(checkerForAdmob));
 		Fill(New("Music", null, typeof(AudioSource), typeof(musicSwitcher)).GetComponent<musicSwitcher>(), null);
 		New("Cookies", null, typeof(CookieConsentScript)).GetComponent<CookieConsentScript>().cookiesConsentBanner = New("CookiesConsentBanner", canvas);
@@ -136,6 +158,7 @@ public static class Scenes
 		gui._SmoothFollowWithCameraBumper = camera.GetComponent<SmoothFollowWithCameraBumper>();
 		Fill(gui, canvas);
 		ShowOnly(gui, "OnScreen_GUI", "UltimateJoystick_Obj");
+		Nest(gui, "PauseGift_Obj", "pause_giftBtn", "pause_close");
 
 		GameObject exit = New("Exit", null, typeof(Collider), typeof(EndTimer2));
 		exit.transform.localPosition = new Vector3(0, 0, 20);
