@@ -32,10 +32,11 @@ public class EndTimer2 : MonoBehaviour
 
 		EndOfLevel = true;
 		string suffix = scoreKeySuffix[levelID];
+		string scoreKey = "0HScore" + suffix;
 		float levelTime = Time.timeSinceLevelLoad;
-		if (!PlayerPrefs.HasKey("0HScore" + suffix) || PlayerPrefs.GetFloat("0HScore" + suffix) > levelTime)
+		if (!PlayerPrefs.HasKey(scoreKey) || PlayerPrefs.GetFloat(scoreKey) > levelTime)
 		{
-			PlayerPrefs.SetFloat("0HScore" + suffix, levelTime);
+			PlayerPrefs.SetFloat(scoreKey, levelTime);
 			PlayerPrefs.SetString("0HScoreString" + suffix, levelTime.ToString("0.00") + " s");
 		}
 	}

@@ -113,10 +113,11 @@ namespace UnityEngine
 			List<Action> queued = nextFrame;
 			nextFrame = new List<Action>();
 			queued.ForEach(action => action());
-			Lifecycle();
-			Send("FixedUpdate");
+			List<MonoBehaviour> behaviours = Behaviours();
+			Lifecycle(behaviours);
+			Send(behaviours, "FixedUpdate");
 			Triggers();
-			Send("Update");
+			Send(behaviours, "Update");
 			RunCoroutines(false);
 			foreach (Camera camera in Object.FindObjectsOfType(typeof(Camera)))
 			{
@@ -125,7 +126,7 @@ namespace UnityEngine
 				camera.gameObject.SendMessage("OnPreCull", null);
 				camera.gameObject.SendMessage("OnPostRender", null);
 			}
-			Send("OnGUI");
+			Send(behaviours, "OnGUI");
 			RunCoroutines(true);
 			touches = new Touch[0];
 			key = null;
@@ -162,9 +163,8 @@ namespace UnityEngine
 			return all;
 		}
 
-		static void Lifecycle()
+		static void Lifecycle(List<MonoBehaviour> all)
 		{
-			List<MonoBehaviour> all = Behaviours();
 			foreach (MonoBehaviour b in all)
 				if (!b.awoken && b && b.gameObject.activeInHierarchy)
 				{
@@ -186,9 +186,10 @@ namespace UnityEngine
 				}
 		}
 
-		static void Send(string message)
+		/// <summary>Only behaviours started by this frame's Lifecycle or before get the message, so the frame's list serves.</summary>
+		static void Send(List<MonoBehaviour> behaviours, string message)
 		{
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in behaviours)
 				if (b.started && b.isActiveAndEnabled)
 					Call(b, message);
 		}

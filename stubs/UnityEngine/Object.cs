@@ -83,10 +83,14 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			Clone(original as GameObject ?? ((Component)(Object)original).gameObject, parent, map);
 			foreach (Object copy in map.Values)
-				for (Type type = copy.GetType(); copy is MonoBehaviour && type != typeof(MonoBehaviour); type = type.BaseType)
+			{
+				if (!(copy is MonoBehaviour))
+					continue;
+				for (Type type = copy.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
 					foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 						if (field.GetValue(copy) is Object value && map.TryGetValue(value, out Object inClone))
 							field.SetValue(copy, inClone);
+			}
 			return (T)map[original];
 		}
 

@@ -99,7 +99,7 @@ namespace UnityEngine
 
 		public static Terrain activeTerrain
 		{
-			get { return (Terrain)Array.Find(Object.FindObjectsOfType(typeof(Terrain)), t => ((Terrain)t).enabled); }
+			get { return Array.Find((Terrain[])Object.FindObjectsOfType(typeof(Terrain)), t => t.enabled); }
 		}
 	}
 
