@@ -1,7 +1,7 @@
 /*
- * The start: plays the engine's part. It loads the menu, runs its frames, then presses each
- * GUIController button named on the command line ("Name:value" passes a parameter), runs a second
- * of frames after each, and prints what happens; then the game runs on for 20 seconds.
+ * The start: plays the engine's part. It loads the menu, runs its frames, then presses each button
+ * named on the command line (see Scenes.Press), runs a second of frames after each, and prints what
+ * happens; then the game runs on for 20 seconds.
  */
 using System;
 using UnityEngine;

@@ -4,10 +4,12 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public static class Scenes
 {
@@ -18,13 +20,29 @@ public static class Scenes
 			Host.RegisterScene(level, "level" + level, BuildLevel);
 	}
 
-	/// <summary>Calls the GUIController method as its UI button would; "Name:value" passes a parameter.</summary>
+	/// <summary>
+	/// Presses a button as the scene would: "Method" calls GUIController's, "Type.Method" that of the
+	/// active object holding a Type; "Name:value" passes a parameter; "Escape" is the back key.
+	/// </summary>
 	public static void Press(string button)
 	{
-		string[] parts = button.Split(':');
-		MethodInfo method = typeof(GUIController).GetMethod(parts[0]);
+		if (button == "Escape")
+		{
+			Host.PressKey(KeyCode.Escape);
+			return;
+		}
+		string[] parts = button.Split(':', 2);
+		string[] names = parts[0].Split('.');
+		Type type = names.Length > 1 ? typeof(GUIController).Assembly.GetType(names[0]) : typeof(GUIController);
+		MethodInfo method = type?.GetMethod(names[names.Length - 1]);
+		Object target = method == null ? null : Object.FindObjectsOfType(type).FirstOrDefault();
+		if (target == null)
+		{
+			Console.WriteLine("No button " + parts[0] + " in this scene");
+			return;
+		}
 		object[] args = parts.Length > 1 ? new[] { Convert.ChangeType(parts[1], method.GetParameters()[0].ParameterType) } : null;
-		method.Invoke(GUIController.Instance, args);
+		method.Invoke(target, args);
 	}
 
 	public static string ActiveObjects()

@@ -150,7 +150,7 @@ public class PublisherTests : GameTest
 		Host.RunFrame();
 		Assert.True(gui.Panel_Controls.activeSelf);
 		Scenes.Press("Controls_Swipe");
-		Advertisement.isInitialized = false;
+		Host.SetReachability(NetworkReachability.NotReachable);
 		UnityAds_Start.Instance.ShowRewardedAd_Mazecraft();
 		Assert.True(Printed("Ad: interstitial shown"));
 		Host.RunSeconds(1);

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Unity Ads SDK (UnityEngine.Advertisements): Initialize marks it initialized,
- * an ad is ready once it is, and Show prints the ad and, on the next frame as after playback,
+ * an ad is ready once it is and the network is reachable, and Show prints the ad and, on the next frame as after playback,
  * reports it finished.
  */
 using System;
@@ -26,7 +26,7 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady(string placementId)
 		{
-			return isInitialized;
+			return isInitialized && Application.internetReachability != NetworkReachability.NotReachable;
 		}
 
 		public static void Show(string placementId, ShowOptions showOptions)

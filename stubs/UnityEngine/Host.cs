@@ -2,8 +2,9 @@
  * Stand-in for the Unity player's loop, the host that runs the scripts. Not a Unity type: it is
  * the handle through which the example and the tests play the engine's part (run frames or
  * seconds, set the input, the screen and the network, register scenes, reset everything).
- * Each frame: a pending scene load, Awake/OnEnable/Start, FixedUpdate, trigger enter and exit,
- * Update, coroutines, each camera's OnPreCull and OnPostRender, OnGUI, end-of-frame coroutines.
+ * Each frame: a pending scene load (a build index that is not registered logs an error and loads
+ * nothing), Awake/OnEnable/Start, FixedUpdate, trigger enter and exit, Update, coroutines, each
+ * camera's OnPreCull and OnPostRender, OnGUI, end-of-frame coroutines.
  */
 using System;
 using System.Collections;
@@ -141,6 +142,12 @@ namespace UnityEngine
 
 		static void LoadScene()
 		{
+			if (!scenes.ContainsKey(pendingScene))
+			{
+				Debug.LogError("Scene with build index " + pendingScene + " couldn't be loaded: it is not in the build");
+				pendingScene = -1;
+				return;
+			}
 			foreach (GameObject go in objects.ToArray())
 				if (!go.transform.parent)
 					Object.Destroy(go);
