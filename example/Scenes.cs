@@ -187,6 +187,7 @@ public static class Scenes
 		music.EndTimer2Script = exit.GetComponent<EndTimer2>();
 		music.timerScript = music.GetComponent<timer>();
 		music.SwipeManagerScript = gui._SwipeManager;
+		relativeControl.SwipeManagerScript = gui._SwipeManager;
 		music.PlayerRelativeControlScript = relativeControl;
 		music.mainAudioSource = music.GetComponent<AudioSource>();
 		music.FootstepsAudioSource = New("Footsteps", player.transform, typeof(AudioSource)).GetComponent<AudioSource>();

@@ -30,8 +30,8 @@ public class JoystickTests : GameTest
 		Assert.True(Printed("Sound: Player stops"));
 
 		controller.MoveJump();
-		Host.RunFrame();
-		Assert.True(player.position.y > 0);
+		Host.RunSeconds(0.3f);
+		Assert.InRange(player.position.y, 1, 1.2f);
 		Assert.True(Printed("Sound: Player plays once jump_joy"));
 		Assert.True(Printed("Animation: Player plays jump"));
 		Host.Output.Clear();

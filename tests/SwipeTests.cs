@@ -110,13 +110,46 @@ public class SwipeTests : GameTest
 		Assert.True(up.infoToDestroy);
 	}
 
+	[Fact]
+	public void ASwipeWalksTheCharacterRelativeToTheCameraUntilATap()
+	{
+		StartScene();
+		Scenes.Press("Controls_Swipe");
+		Scenes.Press("Level1_button");
+		Host.RunSeconds(1);
+		CameraRelativeControl control = musicSwitcher.Instance.PlayerRelativeControlScript;
+		Transform player = control.transform;
+		SwipeBy(-10, 240);
+		Host.RunSeconds(1);
+		Assert.InRange(player.position.z, 4, 5);
+		Assert.True(control.character.isGrounded && musicSwitcher.Instance.FootstepsAudioSource.isPlaying);
+		SwipeBy(0, 5);
+		Vector3 stopped = player.position;
+		Host.RunSeconds(1);
+		Assert.Equal(stopped, player.position);
+		Assert.False(control.moveForward || musicSwitcher.Instance.FootstepsAudioSource.isPlaying);
+
+		SwipeBy(-240, 0);
+		Host.RunSeconds(0.2f);
+		SwipeBy(0, 5);
+		Assert.InRange(player.position.x, -1.5f, -0.5f);
+		Assert.Equal(stopped.z, player.position.z);
+		control.MoveJump();
+		Host.RunSeconds(0.5f);
+		Assert.True(player.position.y > 1 && Printed("Sound: Music plays once jump"));
+		Host.RunSeconds(1.5f);
+		Assert.True(control.character.isGrounded);
+
+		SwipeBy(0, 240);
+		Host.RunSeconds(4);
+		Assert.True(musicSwitcher.Instance.EndTimer2Script.EndOfLevel && PlayerPrefs.HasKey("0HScoreHedge"));
+	}
+
 	static musicSwitcher SwipeLevel()
 	{
 		PlayerPrefs.SetString("Controls_Swipe", "cosw");
 		StartScene(1);
-		musicSwitcher music = musicSwitcher.Instance;
-		music.PlayerRelativeControlScript.character.Move(Vector3.zero);
-		return music;
+		return musicSwitcher.Instance;
 	}
 
 	[Fact]
