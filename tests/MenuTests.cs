@@ -55,11 +55,11 @@ public class MenuTests : GameTest
 	[InlineData("Open_BMR_URL", "market://details?id=com.lorrorix.BlockyMotoRacing", "BMR URL Maze")]
 	[InlineData("Open_BCR_URL", "market://details?id=com.lorrorix.BlockyCarRacer", "BCR URL Maze")]
 	[InlineData("Open_3DM3_URL", "market://details?id=com.lorrorix.Maze3", "Maze3 GP store Maze")]
-	[InlineData("GoToPrivacyPolicy", "http://privacy.example/privacy-policy", "Privacy Policy Maze")]
+	[InlineData("CookieConsentScript.GoToPrivacyPolicy", "http://privacy.example/privacy-policy", "Privacy Policy Maze")]
 	public void LinksOpenTheirPage(string button, string url, string screen)
 	{
 		StartScene();
-		GameObject.Find(button == "GoToPrivacyPolicy" ? "Cookies" : "GUIController").SendMessage(button, null);
+		Scenes.Press(button);
 		Assert.True(Printed("Open URL: " + url));
 		Assert.True(Printed("Analytics screen: " + screen));
 	}

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity Ads SDK (UnityEngine.Advertisements): Initialize marks it initialized,
- * an ad is ready once it is and the network is reachable, and Show prints the ad and, on the next frame as after playback,
- * reports it finished.
+ * an ad is ready once it is and the network is reachable, and Show prints the ad and, on the next
+ * frame as after playback, reports it finished.
  */
 using System;
 

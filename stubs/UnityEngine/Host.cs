@@ -142,7 +142,7 @@ namespace UnityEngine
 
 		static void LoadScene()
 		{
-			if (!scenes.ContainsKey(pendingScene))
+			if (!scenes.TryGetValue(pendingScene, out KeyValuePair<string, Action> scene))
 			{
 				Debug.LogError("Scene with build index " + pendingScene + " couldn't be loaded: it is not in the build");
 				pendingScene = -1;
@@ -153,7 +153,6 @@ namespace UnityEngine
 					Object.Destroy(go);
 			coroutines.Clear();
 			inside.Clear();
-			KeyValuePair<string, Action> scene = scenes[pendingScene];
 			SceneManager.active = new Scene { name = scene.Key, buildIndex = pendingScene };
 			pendingScene = -1;
 			Time.levelLoaded = Time.now;
