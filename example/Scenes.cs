@@ -146,7 +146,6 @@ public static class Scenes
 
 		GameObject player = New("Player", null, typeof(CharacterController), typeof(AudioSource), typeof(Animation), typeof(UltimateController), typeof(animationsMaze), typeof(CameraRelativeControl));
 		var controller = player.GetComponent<UltimateController>();
-		controller.jumpSpeed = 15;
 		controller.playerObject = player.transform;
 		controller.mazeCharObject = New("MazeCharacter", player.transform).transform;
 		controller.playerCameraPivot = New("CameraPivot", player.transform).transform;

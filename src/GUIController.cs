@@ -106,6 +106,7 @@ public class GUIController : MonoBehaviour
         WWW www = new WWW(aa[i]);
         yield return www;
         a.texture = www.texture;
+        www.Dispose();
         if (i == aa.Length)
         {
             i = 0;
@@ -277,12 +278,14 @@ public class GUIController : MonoBehaviour
             PauseGift_Obj.SetActive(false);
         }
 
+        pause_giftBtn.onClick.RemoveAllListeners();
         pause_giftBtn.onClick.AddListener(delegate ()
         {
             print("pause Game");
             AdUtility.Call("Gift_Pause_OnClick");
         });
 
+        pause_close.onClick.RemoveAllListeners();
         pause_close.onClick.AddListener(delegate ()
         {
             PauseGift_Obj.SetActive(false);
@@ -344,6 +347,8 @@ public class GUIController : MonoBehaviour
 
     public void Open_ChooseLevel1()
     {
+        level1 = level2 = level3 = level4 = level5 = levelmazecraft = levelbirthday = levelrandom = false;
+        level1_2 = level2_2 = level3_2 = level4_2 = level5_2 = false;
         LevelUnlockLogic();
         Panel_Start.SetActive(false);
         Panel_ChooseLevel1.SetActive(true);
@@ -359,8 +364,10 @@ public class GUIController : MonoBehaviour
             LevelGift_Obj.SetActive(false);
         }
 
+        Level_giftBtn.onClick.RemoveAllListeners();
         Level_giftBtn.onClick.AddListener(delegate () { AdUtility.Call("Gift_Level_OnClick"); });
 
+        Level_close.onClick.RemoveAllListeners();
         Level_close.onClick.AddListener(delegate () {
             LevelGift_Obj.SetActive(false);
             AdUtility.Call("ShowAD_OnClink");
@@ -395,11 +402,13 @@ public class GUIController : MonoBehaviour
             Exit_ChooseObj.SetActive(false);
         }
 
+        Exit_Btn.onClick.RemoveAllListeners();
         Exit_Btn.onClick.AddListener(delegate ()
         {
             AdUtility.Call("ExitChooseLevels_OnClick");
         });
 
+        Exit_close.onClick.RemoveAllListeners();
         Exit_close.onClick.AddListener(delegate ()
         {
             Exit_ChooseObj.SetActive(false);
@@ -435,12 +444,14 @@ public class GUIController : MonoBehaviour
             Arrow_RightObj.SetActive(false);
         }
 
+        Arrow_Right_Btn.onClick.RemoveAllListeners();
         Arrow_Right_Btn.onClick.AddListener(delegate ()
         {
             Debug.Log("youyoubInabain");
             AdUtility.Call("Arrow_Right_OnClick");
         });
 
+        Arrow_Right_close.onClick.RemoveAllListeners();
         Arrow_Right_close.onClick.AddListener(delegate ()
         {
             Arrow_RightObj.SetActive(false);
@@ -476,11 +487,13 @@ public class GUIController : MonoBehaviour
             Arrow_LeftObj.SetActive(false);
         }
 
+        Arrow_Left_Btn.onClick.RemoveAllListeners();
         Arrow_Left_Btn.onClick.AddListener(delegate ()
         {
             AdUtility.Call("Arrow_Left_OnClick");
         });
 
+        Arrow_Left_close.onClick.RemoveAllListeners();
         Arrow_Left_close.onClick.AddListener(delegate ()
         {
             Arrow_LeftObj.SetActive(false);
@@ -545,12 +558,14 @@ public class GUIController : MonoBehaviour
             HS_Obj.SetActive(false);
         }
 
+        HS_Btn.onClick.RemoveAllListeners();
         HS_Btn.onClick.AddListener(delegate ()
         {
             print("HS_Obj_--------");
             AdUtility.Call("HS_OnClink");
         });
 
+        HS_Close.onClick.RemoveAllListeners();
         HS_Close.onClick.AddListener(delegate ()
         {
             HS_Obj.SetActive(false);
@@ -777,12 +792,14 @@ public class GUIController : MonoBehaviour
             Open_ControlsObj.SetActive(false);
         }
 
+        Open_ControlsBtn.onClick.RemoveAllListeners();
         Open_ControlsBtn.onClick.AddListener(delegate ()
         {
             print("Open_ControlsBtn======");
             AdUtility.Call("Open_Controls_OnClink");
         });
 
+        Open_ControlsClose.onClick.RemoveAllListeners();
         Open_ControlsClose.onClick.AddListener(delegate ()
         {
             Open_ControlsObj.SetActive(false);

@@ -177,7 +177,7 @@ public class UltimateController : MonoBehaviour
 
         velocity.y += Physics.gravity.y * Time.deltaTime;
         movement2 += velocity;
-        movement2 += Physics.gravity;
+        movement2 += Physics.gravity * Time.deltaTime;
         movement2 *= Time.deltaTime;
         
         character.Move(movement2);

@@ -3,9 +3,9 @@
  * sets fine terrain detail and hides the lava, the end text and the occupied boat; PlayLevel, when
  * called, swaps the start camera for the normal one and coarsens the terrain. Each frame, Update
  * mirrors the timer's eruption flag onto the eruption camera, and once that flag is set it also
- * starts Blow. Once the trigger's HappyEndingStart flag is set, Update starts HappyEnd. HappyEnd
- * loops forever: it shows the boat scene and raises the far water, then either ends the game
- * through EndTimer2 or, when stopHappyEnd is set, restores the normal scene.
+ * starts Blow, once. Once the trigger's HappyEndingStart flag is set, Update starts HappyEnd,
+ * once. HappyEnd loops forever: it shows the boat scene and raises the far water, then either
+ * ends the game through EndTimer2 or, when stopHappyEnd is set, restores the normal scene.
  */
 using UnityEngine;
 using Boo.Lang;
@@ -38,6 +38,8 @@ public class eruption_new : MonoBehaviour
 	/// lighting, water and character rather than ending the game.
 	/// </summary>
 	public bool stopHappyEnd = false;
+	Coroutine blow;
+	Coroutine happyEnd;
 	
 	public virtual void Start()
 	{
@@ -57,11 +59,13 @@ public class eruption_new : MonoBehaviour
 		{
 			eruptionCamera.SetActiveRecursively(true);
 			normalCamera.SetActiveRecursively(false);
-			StartCoroutine(Blow());
+			if (blow == null)
+				blow = StartCoroutine(Blow());
 		}
 		if (TriggerHappyEndScript.HappyEndingStart)
 		{
-			StartCoroutine(HappyEnd());
+			if (happyEnd == null)
+				happyEnd = StartCoroutine(HappyEnd());
 		}
 	}
 	
@@ -148,7 +152,7 @@ public class eruption_new : MonoBehaviour
 				MazeCharacterOff.SetActiveRecursively(true);
 				DirLight.intensity = 0.3F;
 				TheEndText.SetActiveRecursively(false);
-				BoatEmpty.SetActiveRecursively(false);
+				BoatEmpty.SetActiveRecursively(true);
 			}
 		}
 	}

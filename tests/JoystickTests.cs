@@ -31,7 +31,7 @@ public class JoystickTests : GameTest
 
 		controller.MoveJump();
 		Host.RunSeconds(0.3f);
-		Assert.InRange(player.position.y, 1, 1.2f);
+		Assert.InRange(player.position.y, 1.8f, 1.95f);
 		Assert.True(Printed("Sound: Player plays once jump_joy"));
 		Assert.True(Printed("Animation: Player plays jump"));
 		Host.Output.Clear();

@@ -115,7 +115,7 @@ public class LevelEndTests : GameTest
 		Host.RunSeconds(7.45f);
 		Assert.Equal(21, volcano.WaterFar.transform.position.y);
 		Host.RunSeconds(1);
-		Assert.Equal(24, volcano.WaterFar.transform.position.y);
+		Assert.Equal(21, volcano.WaterFar.transform.position.y);
 		Assert.False(volcano.EndTimer2Script.EndOfLevel);
 		Host.RunSeconds(3);
 		Assert.True(volcano.TheEndCamera.activeSelf && volcano.EndTimer2Script.EndOfLevel);

@@ -45,7 +45,7 @@ public class MenuTests : GameTest
 		Scenes.Press("Open_HS");
 		Assert.True(gui.HS_Obj.activeSelf);
 		gui.HS_Btn.onClick.Invoke();
-		Assert.True(Printed("AdUtility.Call HS_OnClink"));
+		Assert.Single(Host.Output, line => line == "AdUtility.Call HS_OnClink");
 		gui.HS_Close.onClick.Invoke();
 		Assert.False(gui.HS_Obj.activeSelf);
 	}
@@ -148,6 +148,8 @@ public class MenuTests : GameTest
 		GUIController gui = StartScene();
 		Scenes.Press("Level1_button");
 		Assert.True(gui.Panel_Controls.activeSelf);
+		Scenes.Press("Open_ChooseLevel1");
+		Scenes.Press("Open_Random");
 		Scenes.Press("Controls_Joystick");
 		Scenes.Press("Choose_Level");
 		Assert.True(Printed("Ad: interstitial shown"));
@@ -156,8 +158,8 @@ public class MenuTests : GameTest
 		Host.RunSeconds(0.06f);
 		Assert.True(gui.LoadingScreen.activeSelf);
 		Host.RunFrame();
-		Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
-		Assert.Equal("level1", SceneManager.GetActiveScene().name);
+		Assert.Equal(13, SceneManager.GetActiveScene().buildIndex);
+		Assert.Equal("level13", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]

@@ -43,9 +43,11 @@ public class PublisherTests : GameTest
 		GUIController gui = StartScene(1);
 		Assert.False(GameObject.Find("Canvas").transform.Find("Video_Btn").gameObject.activeSelf);
 		Scenes.Press("Pause_Button");
+		Scenes.Press("UnPause_Button");
+		Scenes.Press("Pause_Button");
 		Assert.True(gui.PauseGift_Obj.activeSelf);
 		gui.pause_giftBtn.onClick.Invoke();
-		Assert.True(Printed("AdUtility.Call Gift_Pause_OnClick"));
+		Assert.Single(Host.Output, line => line == "AdUtility.Call Gift_Pause_OnClick");
 		Assert.False(Printed("AdUtility.Call ShowAD_PauseBai_OnClink"));
 	}
 
@@ -59,7 +61,10 @@ public class PublisherTests : GameTest
 		Assert.Equal(0, SceneAfter("Level1_button"));
 		gui.gameObject.SendMessage("YunYS_CallBack", "1");
 		Scenes.Press("Open_ChooseLevel1");
+		Scenes.Press("Open_ChooseLevel1");
 		Assert.True(gui.LevelGift_Obj.activeSelf);
+		gui.Level_giftBtn.onClick.Invoke();
+		Assert.Single(Host.Output, line => line == "AdUtility.Call Gift_Level_OnClick");
 		Assert.Equal(1, SceneAfter("Level1_button"));
 	}
 

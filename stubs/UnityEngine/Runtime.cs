@@ -1,7 +1,8 @@
 /*
  * Stand-in for Unity's runtime services: time, application, screen, input, PlayerPrefs (kept in
  * memory), the log, coroutine waits, sound, animation, particles, IMGUI, textures, sprites,
- * Resources and WWW. Nothing is drawn or heard: what a player would see or hear prints one line.
+ * Resources and WWW (which reads the whole answer at once, so disposing it frees nothing). Nothing
+ * is drawn or heard: what a player would see or hear prints one line.
  */
 using System;
 using System.Collections.Generic;
@@ -298,7 +299,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public WWW(string url)
 		{
@@ -317,5 +318,9 @@ namespace UnityEngine
 		}
 
 		public Texture2D texture { get; private set; }
+
+		public void Dispose()
+		{
+		}
 	}
 }
