@@ -12,11 +12,11 @@ public class GUIController : MonoBehaviour
 
     public RawImage a;
 
-    string[] aa;
+    string[] neituiUrls;
 
     public GameObject Neitui_obj;
 
-    public static int i;
+    public static int neituiIndex;
 
     public GameObject Exit_ChooseObj;
 
@@ -92,24 +92,19 @@ public class GUIController : MonoBehaviour
 
     public void QieGe(string str)
     {
-        string ip = str;
-        aa = ip.Split('|');
-        foreach (string a in aa)
-        {
-        }
-
+        neituiUrls = str.Split('|');
     }
 
     IEnumerator TuPian()
     {
-        AdUtility.Call("NeiTexture_OnClick", "" + i);
-        WWW www = new WWW(aa[i]);
+        AdUtility.Call("NeiTexture_OnClick", "" + neituiIndex);
+        WWW www = new WWW(neituiUrls[neituiIndex]);
         yield return www;
         a.texture = www.texture;
         www.Dispose();
-        if (i == aa.Length)
+        if (neituiIndex == neituiUrls.Length)
         {
-            i = 0;
+            neituiIndex = 0;
         }
     }
 
@@ -126,7 +121,7 @@ public class GUIController : MonoBehaviour
     {
         QieGe(str);
         StartCoroutine(TuPian());
-        i = i + 1;
+        neituiIndex = neituiIndex + 1;
     }
 
     void Start()
@@ -1371,7 +1366,7 @@ public class GUIController : MonoBehaviour
         Panel_BCR = InitGameObject("Canvas", "BCR_GP");
         Panel_3DM3 = InitGameObject("Canvas", "M3_GP");
         Panel_Birthday = InitGameObject("Canvas", "Birthday_Panel");
-        Panel_Mazecraft = InitGameObject("Canvas", "Mazecraft_Panel"); ;
+        Panel_Mazecraft = InitGameObject("Canvas", "Mazecraft_Panel");
         Panel_Controls = InitGameObject("Canvas", "Controls_Panel");
         Panel_Controls_Menu = InitGameObject("Canvas", "ControlsMenu_Panel");
         Panel_Exit = InitGameObject("Canvas", "Quit_Panel");
@@ -1421,8 +1416,7 @@ public class GUIController : MonoBehaviour
             return null;
         }
 
-        T component = target.GetComponent<T>() as T;
-        return component;
+        return target.GetComponent<T>();
 
     }
 
@@ -1441,7 +1435,7 @@ public class GUIController : MonoBehaviour
 
         if (child)
         {
-            component = child.GetComponent<T>() as T;
+            component = child.GetComponent<T>();
 
         }
         else

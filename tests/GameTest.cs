@@ -12,7 +12,7 @@ public abstract class GameTest : IDisposable
 		Host.Reset();
 		GUIController.Hei = "0";
 		GUIController.YunYingShang = "2";
-		GUIController.i = 0;
+		GUIController.neituiIndex = 0;
 	}
 
 	public void Dispose()
