@@ -11,16 +11,16 @@ public class CreditLineInstanceImage : CreditLineInstance
 	{
 		RectTransform t = GetComponent<RectTransform>();
 		
-		Sprite i = (Sprite)Resources.Load<Sprite>(data);
+		Sprite sprite = Resources.Load<Sprite>(data);
 		
 		// An unknown path leaves the sprite and the height as they were.
-		if(i!=null)
+		if(sprite!=null)
 		{
 			Vector2 v = t.sizeDelta;
-			v.y = i.rect.height;
+			v.y = sprite.rect.height;
 			t.sizeDelta = v;
 			
-			GetComponent<Image>().sprite = i;
+			GetComponent<Image>().sprite = sprite;
 		}
 	}
 	

@@ -24,7 +24,7 @@ public class m2adTouch : MonoBehaviour
 					// release.
 					if(myTouches[i].phase == TouchPhase.Ended)
 					{
-						if((bool) GoogleAnalytics.instance)
+						if(GoogleAnalytics.instance)
 						{
 							GoogleAnalytics.instance.LogScreen("3DMaze2 AD Maze");
 						}
