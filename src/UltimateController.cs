@@ -207,11 +207,11 @@ public class UltimateController : MonoBehaviour
             if (turned == false)
             {
                 float step = 400 * Time.deltaTime;
-                Vector3 f = 180f * Vector3.up;
-                Vector3 g = new Vector3(mainCamera.localEulerAngles.x, 180f, mainCamera.localEulerAngles.z);
+                Vector3 playerTarget = 180f * Vector3.up;
+                Vector3 cameraTarget = new Vector3(mainCamera.localEulerAngles.x, 180f, mainCamera.localEulerAngles.z);
 
-                playerObject.localEulerAngles = Vector3.MoveTowards(playerObject.localEulerAngles, f, step);
-                mainCamera.localEulerAngles = Vector3.MoveTowards(mainCamera.localEulerAngles, g, step);
+                playerObject.localEulerAngles = Vector3.MoveTowards(playerObject.localEulerAngles, playerTarget, step);
+                mainCamera.localEulerAngles = Vector3.MoveTowards(mainCamera.localEulerAngles, cameraTarget, step);
 
 
                 if (playerObject.localEulerAngles.y >= 180)
@@ -224,11 +224,11 @@ public class UltimateController : MonoBehaviour
             {
 
                 float step = 400 * Time.deltaTime;
-                Vector3 f = 0 * Vector3.up;
-                Vector3 g = new Vector3(mainCamera.localEulerAngles.x, 0, mainCamera.localEulerAngles.z);
+                Vector3 playerTarget = 0 * Vector3.up;
+                Vector3 cameraTarget = new Vector3(mainCamera.localEulerAngles.x, 0, mainCamera.localEulerAngles.z);
 
-                playerObject.localEulerAngles = Vector3.MoveTowards(playerObject.localEulerAngles, f, step);
-                mainCamera.localEulerAngles = Vector3.MoveTowards(mainCamera.localEulerAngles, g, step);
+                playerObject.localEulerAngles = Vector3.MoveTowards(playerObject.localEulerAngles, playerTarget, step);
+                mainCamera.localEulerAngles = Vector3.MoveTowards(mainCamera.localEulerAngles, cameraTarget, step);
 
                 if (playerObject.localEulerAngles.y <= 0)
                 {
