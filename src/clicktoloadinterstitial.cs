@@ -7,7 +7,7 @@ using GoogleMobileAds.Api;
 public class clicktoloadinterstitial : MonoBehaviour {
 
 	private bool stopLoading = false;
-	private AdmobVNTIS_Interstitial xy;
+	private AdmobVNTIS_Interstitial interstitial;
 
 
 	private int numberOfPlayToShowInterstitial = 1;
